@@ -1,0 +1,50 @@
+using System;
+using System.IO;
+using UnityEngine;
+using Xunit;
+
+/// <summary>
+/// One class, since the scripts keep static state; each test reads what the Java side was sent.
+/// </summary>
+public class ScriptTests {
+	const string activity = "com/dortador/spiderjackfree/SpiderJackActivity";
+
+	static string JavaCalls(Action action) {
+		StringWriter output = new StringWriter();
+		Console.SetOut(output);
+		action();
+		return output.ToString().Trim();
+	}
+
+	[Fact]
+	public void GetLanguageFollowsTheDeviceOnAndroidOnly() {
+		Application.platform = RuntimePlatform.Android;
+		Application.systemLanguage = SystemLanguage.Korean;
+		Assert.Equal("ko", InternalPlugin.GetLanguage());
+		Application.systemLanguage = SystemLanguage.Unknown;
+		Assert.Equal("en", InternalPlugin.GetLanguage());
+		Application.platform = RuntimePlatform.WindowsPlayer;
+		Application.systemLanguage = SystemLanguage.Korean;
+		Assert.Equal("en", InternalPlugin.GetLanguage());
+	}
+
+	[Fact]
+	public void ShowDialogResetStatisticSendsTheDeviceLanguage() {
+		Application.platform = RuntimePlatform.Android;
+		Application.systemLanguage = SystemLanguage.German;
+		Assert.Equal(activity + ".ShowDialogResetStatistic(de)", JavaCalls(InternalPlugin.ShowDialogResetStatistic));
+	}
+
+	[Fact]
+	public void ShowViewShowsAndHidesBanners() {
+		Assert.Equal(activity + ".UnityShowAd(1, 2)", JavaCalls(() => BurstlySDK.ShowView(BurstlyZoneId.BannerID2)));
+		Assert.Equal(activity + ".UnityShowAd(1, 0)", JavaCalls(() => BurstlySDK.ShowView(BurstlyZoneId.BannerHide)));
+	}
+
+	[Fact]
+	public void ShowViewDropsAnInterstitialWithinTheCooldown() {
+		BurstlySDK.timeBeforeDisplayAD = 0;
+		Assert.Equal(activity + ".UnityShowAd(2, 5)", JavaCalls(() => BurstlySDK.ShowView(BurstlyZoneId.InterstitialID5)));
+		Assert.Equal("", JavaCalls(() => BurstlySDK.ShowView(BurstlyZoneId.InterstitialID1)));
+	}
+}
