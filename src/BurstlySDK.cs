@@ -20,6 +20,13 @@ public enum BurstlyZoneId {
 public class BurstlySDK : MonoBehaviour {
 	public static float timeBeforeDisplayAD = 0;
 	
+	// Called by the engine every frame: the interstitial cooldown runs out.
+	void Update() {
+		if (timeBeforeDisplayAD > 0) {
+			timeBeforeDisplayAD -= Time.deltaTime;
+		}
+	}
+	
     public static void ShowView(BurstlyZoneId burstlyZoneId) {
 		
 		// Any JNI call needs the current thread attached to the VM; on failure nothing is shown.
@@ -76,8 +83,7 @@ public class BurstlySDK : MonoBehaviour {
 					break;
 				}
 				// Interstitials are dropped while timeBeforeDisplayAD is above zero; only this
-				// method sets it, to 120, so the cooldown depends on the value being lowered
-				// elsewhere.
+				// method sets it, to 120, and Update lowers it frame by frame.
 				if(adType==2){
 					if (timeBeforeDisplayAD <= 0){
 						// The cooldown is set before the Java method is found, so an interstitial

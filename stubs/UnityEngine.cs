@@ -39,6 +39,10 @@ namespace UnityEngine {
 		public static SystemLanguage systemLanguage = SystemLanguage.English;
 	}
 
+	public class Time {
+		public static float deltaTime;
+	}
+
 	public struct jvalue {
 		public IntPtr l;
 	}

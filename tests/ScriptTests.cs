@@ -1,5 +1,6 @@
 using System;
 using System.IO;
+using System.Reflection;
 using UnityEngine;
 using Xunit;
 
@@ -42,9 +43,16 @@ public class ScriptTests {
 	}
 
 	[Fact]
-	public void ShowViewDropsAnInterstitialWithinTheCooldown() {
+	public void InterstitialCooldownRunsOutFrameByFrame() {
 		BurstlySDK.timeBeforeDisplayAD = 0;
 		Assert.Equal(activity + ".UnityShowAd(2, 5)", JavaCalls(() => BurstlySDK.ShowView(BurstlyZoneId.InterstitialID5)));
+		BurstlySDK burstly = new BurstlySDK();
+		MethodInfo update = typeof(BurstlySDK).GetMethod("Update", BindingFlags.Instance | BindingFlags.NonPublic);
+		Time.deltaTime = 50;
+		update.Invoke(burstly, null);
+		update.Invoke(burstly, null);
 		Assert.Equal("", JavaCalls(() => BurstlySDK.ShowView(BurstlyZoneId.InterstitialID1)));
+		update.Invoke(burstly, null);
+		Assert.Equal(activity + ".UnityShowAd(2, 1)", JavaCalls(() => BurstlySDK.ShowView(BurstlyZoneId.InterstitialID1)));
 	}
 }
