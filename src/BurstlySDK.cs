@@ -36,7 +36,7 @@ public class BurstlySDK : MonoBehaviour {
 			if (Define.freeVersion) {
 				packageName = "com/dortador/spiderjackfree";
 			} else {
-				packageName = "com/zalrizo/spiderjack";
+				packageName = "com/dortador/spiderjack";
 			}
 			
 			IntPtr UnityPlayer = AndroidJNI.FindClass( packageName + "/SpiderJackActivity");

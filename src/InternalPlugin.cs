@@ -52,8 +52,6 @@ public class InternalPlugin {
 			if(AndroidJNI.AttachCurrentThread() == 0){
 			
 				string packageName = "";
-				// The full-version package path here differs from the one in BurstlySDK.ShowView,
-				// so the two calls look for the activity class in different packages.
 				if (Define.freeVersion) {
 					packageName = "com/dortador/spiderjackfree";
 				} else {

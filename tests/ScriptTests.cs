@@ -55,4 +55,17 @@ public class ScriptTests {
 		update.Invoke(burstly, null);
 		Assert.Equal(activity + ".UnityShowAd(2, 1)", JavaCalls(() => BurstlySDK.ShowView(BurstlyZoneId.InterstitialID1)));
 	}
+
+	[Fact]
+	public void FullVersionDialogAndAdsReachOneActivity() {
+		Define.freeVersion = false;
+		try {
+			string dialog = JavaCalls(InternalPlugin.ShowDialogResetStatistic);
+			string ad = JavaCalls(() => BurstlySDK.ShowView(BurstlyZoneId.BannerID1));
+			Assert.Equal("com/dortador/spiderjack/SpiderJackActivity", dialog.Substring(0, dialog.LastIndexOf('.')));
+			Assert.Equal("com/dortador/spiderjack/SpiderJackActivity", ad.Substring(0, ad.LastIndexOf('.')));
+		} finally {
+			Define.freeVersion = true;
+		}
+	}
 }
