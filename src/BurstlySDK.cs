@@ -91,6 +91,7 @@ public class BurstlySDK : MonoBehaviour {
 						timeBeforeDisplayAD = 120;
 					}
 					else{	
+						AndroidJNI.DeleteLocalRef( UnityPlayer );
 						return;
 					}
 					
@@ -119,8 +120,15 @@ public class BurstlySDK : MonoBehaviour {
 					jValues[0].l = AndroidJNI.NewObject( classString, idString, jValuesArgs );
 					jValues[1].l = AndroidJNI.NewObject( classString, idString, jValuesArgs2 );
 					AndroidJNI.CallStaticVoidMethod( UnityPlayer, method_ShowAd, jValues );
+					// Local references stay until deleted on this attached thread.
+					AndroidJNI.DeleteLocalRef( jValues[0].l );
+					AndroidJNI.DeleteLocalRef( jValues[1].l );
+					AndroidJNI.DeleteLocalRef( jValuesArgs[0].l );
+					AndroidJNI.DeleteLocalRef( jValuesArgs2[0].l );
+					AndroidJNI.DeleteLocalRef( classString );
 					
 				}
+				AndroidJNI.DeleteLocalRef( UnityPlayer );
 			}
 		}
 

@@ -50,10 +50,19 @@ namespace UnityEngine {
 	public class AndroidJNI {
 		// A handle is an index in this list; handle 0 stays null.
 		static List<object> references = new List<object> { null };
+		// Live local references; like the VM's table, it holds 512 at most and the app stops when it is full.
+		static int localReferences = 0;
 
 		static IntPtr NewReference(object value) {
 			references.Add(value);
 			return new IntPtr(references.Count - 1);
+		}
+
+		static IntPtr NewLocalReference(object value) {
+			if (++localReferences > 512) {
+				throw new InvalidOperationException("local reference table overflow");
+			}
+			return NewReference(value);
 		}
 
 		static object Resolve(IntPtr handle) {
@@ -65,7 +74,7 @@ namespace UnityEngine {
 		}
 
 		public static IntPtr FindClass(string name) {
-			return NewReference(name);
+			return NewLocalReference(name);
 		}
 
 		public static IntPtr GetStaticMethodID(IntPtr clazz, string name, string sig) {
@@ -77,14 +86,19 @@ namespace UnityEngine {
 		}
 
 		public static IntPtr NewStringUTF(string bytes) {
-			return NewReference(bytes);
+			return NewLocalReference(bytes);
+		}
+
+		public static void DeleteLocalRef(IntPtr obj) {
+			references[obj.ToInt32()] = null;
+			localReferences--;
 		}
 
 		/// <summary>
 		/// The one constructor src/ calls, java.lang.Integer(String): the number parsed from the string.
 		/// </summary>
 		public static IntPtr NewObject(IntPtr clazz, IntPtr methodID, jvalue[] args) {
-			return NewReference(int.Parse((string)Resolve(args[0].l)));
+			return NewLocalReference(int.Parse((string)Resolve(args[0].l)));
 		}
 
 		public static void CallStaticVoidMethod(IntPtr clazz, IntPtr methodID, jvalue[] args) {

@@ -40,6 +40,10 @@ public class ScriptTests {
 	public void ShowViewShowsAndHidesBanners() {
 		Assert.Equal(activity + ".UnityShowAd(1, 2)", JavaCalls(() => BurstlySDK.ShowView(BurstlyZoneId.BannerID2)));
 		Assert.Equal(activity + ".UnityShowAd(1, 0)", JavaCalls(() => BurstlySDK.ShowView(BurstlyZoneId.BannerHide)));
+		// Each call frees its local references, or the VM's table of 512 fills up.
+		for (int i = 0; i < 600; i++) {
+			JavaCalls(() => BurstlySDK.ShowView(BurstlyZoneId.BannerHide));
+		}
 	}
 
 	[Fact]
@@ -51,7 +55,9 @@ public class ScriptTests {
 		Time.deltaTime = 50;
 		update.Invoke(burstly, null);
 		update.Invoke(burstly, null);
-		Assert.Equal("", JavaCalls(() => BurstlySDK.ShowView(BurstlyZoneId.InterstitialID1)));
+		for (int i = 0; i < 600; i++) {
+			Assert.Equal("", JavaCalls(() => BurstlySDK.ShowView(BurstlyZoneId.InterstitialID1)));
+		}
 		update.Invoke(burstly, null);
 		Assert.Equal(activity + ".UnityShowAd(2, 1)", JavaCalls(() => BurstlySDK.ShowView(BurstlyZoneId.InterstitialID1)));
 	}
