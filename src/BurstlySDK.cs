@@ -104,8 +104,8 @@ public class BurstlySDK : MonoBehaviour {
 					jvalue[] jValues = new jvalue[2];
 					jValues[0] = new jvalue();
 					jValues[1] = new jvalue();
-					IntPtr classString = AndroidJNI.FindClass( "java/lang/Integer" );
-					IntPtr idString = AndroidJNI.GetMethodID( classString, "<init>", "(Ljava/lang/String;)V" );
+					IntPtr classInteger = AndroidJNI.FindClass( "java/lang/Integer" );
+					IntPtr idInteger = AndroidJNI.GetMethodID( classInteger, "<init>", "(Ljava/lang/String;)V" );
 
 					jvalue[] jValuesArgs = new jvalue[1];
 					jValuesArgs[0] = new jvalue();
@@ -117,15 +117,15 @@ public class BurstlySDK : MonoBehaviour {
 					jValuesArgs2[0] = new jvalue();
 					jValuesArgs2[0].l = AndroidJNI.NewStringUTF(adId.ToString());
 					
-					jValues[0].l = AndroidJNI.NewObject( classString, idString, jValuesArgs );
-					jValues[1].l = AndroidJNI.NewObject( classString, idString, jValuesArgs2 );
+					jValues[0].l = AndroidJNI.NewObject( classInteger, idInteger, jValuesArgs );
+					jValues[1].l = AndroidJNI.NewObject( classInteger, idInteger, jValuesArgs2 );
 					AndroidJNI.CallStaticVoidMethod( UnityPlayer, method_ShowAd, jValues );
 					// Local references stay until deleted on this attached thread.
 					AndroidJNI.DeleteLocalRef( jValues[0].l );
 					AndroidJNI.DeleteLocalRef( jValues[1].l );
 					AndroidJNI.DeleteLocalRef( jValuesArgs[0].l );
 					AndroidJNI.DeleteLocalRef( jValuesArgs2[0].l );
-					AndroidJNI.DeleteLocalRef( classString );
+					AndroidJNI.DeleteLocalRef( classInteger );
 					
 				}
 				AndroidJNI.DeleteLocalRef( UnityPlayer );
