@@ -39,8 +39,8 @@ public class BurstlySDK : MonoBehaviour {
 				packageName = "com/dortador/spiderjack";
 			}
 			
-			IntPtr UnityPlayer = AndroidJNI.FindClass( packageName + "/SpiderJackActivity");
-			if( UnityPlayer.ToInt32() != 0 ) {
+			IntPtr classActivity = AndroidJNI.FindClass( packageName + "/SpiderJackActivity");
+			if( classActivity.ToInt32() != 0 ) {
 
 				int adType = 0;
 				int adId = 0;
@@ -91,14 +91,14 @@ public class BurstlySDK : MonoBehaviour {
 						timeBeforeDisplayAD = 120;
 					}
 					else{	
-						AndroidJNI.DeleteLocalRef( UnityPlayer );
+						AndroidJNI.DeleteLocalRef( classActivity );
 						return;
 					}
 					
 				}
 				// The Java signature takes two java.lang.Integer objects, not ints, so each number
 				// is boxed through Integer(String) below.
-				IntPtr method_ShowAd = AndroidJNI.GetStaticMethodID( UnityPlayer, "UnityShowAd", "(Ljava/lang/Integer;"
+				IntPtr method_ShowAd = AndroidJNI.GetStaticMethodID( classActivity, "UnityShowAd", "(Ljava/lang/Integer;"
 					+ "Ljava/lang/Integer;)V" );
 				if( method_ShowAd.ToInt32() != 0 ) {
 					jvalue[] jValues = new jvalue[2];
@@ -119,7 +119,7 @@ public class BurstlySDK : MonoBehaviour {
 					
 					jValues[0].l = AndroidJNI.NewObject( classInteger, idInteger, jValuesArgs );
 					jValues[1].l = AndroidJNI.NewObject( classInteger, idInteger, jValuesArgs2 );
-					AndroidJNI.CallStaticVoidMethod( UnityPlayer, method_ShowAd, jValues );
+					AndroidJNI.CallStaticVoidMethod( classActivity, method_ShowAd, jValues );
 					// Local references stay until deleted on this attached thread.
 					AndroidJNI.DeleteLocalRef( jValues[0].l );
 					AndroidJNI.DeleteLocalRef( jValues[1].l );
@@ -128,7 +128,7 @@ public class BurstlySDK : MonoBehaviour {
 					AndroidJNI.DeleteLocalRef( classInteger );
 					
 				}
-				AndroidJNI.DeleteLocalRef( UnityPlayer );
+				AndroidJNI.DeleteLocalRef( classActivity );
 			}
 		}
 

@@ -58,16 +58,16 @@ public class InternalPlugin {
 					packageName = "com/dortador/spiderjack";
 				}
 
-				IntPtr UnityPlayer = AndroidJNI.FindClass(packageName + "/SpiderJackActivity");
-				if(UnityPlayer.ToInt32() != 0){
-					IntPtr method_ShowDialogResetStatistic = AndroidJNI.GetStaticMethodID(UnityPlayer, "ShowDialogResetStatistic","(Ljava/lang/String;)V");
+				IntPtr classActivity = AndroidJNI.FindClass(packageName + "/SpiderJackActivity");
+				if(classActivity.ToInt32() != 0){
+					IntPtr method_ShowDialogResetStatistic = AndroidJNI.GetStaticMethodID(classActivity, "ShowDialogResetStatistic","(Ljava/lang/String;)V");
 					if(method_ShowDialogResetStatistic.ToInt32() != 0){
 						jvalue[] jValues = new jvalue[1];
 						jValues[0] = new jvalue();
                         // The dialog text language comes from GetLanguage, so it follows the
                         // device language.
                         jValues[0].l = AndroidJNI.NewStringUTF(GetLanguage());
-						AndroidJNI.CallStaticVoidMethod(UnityPlayer, method_ShowDialogResetStatistic,jValues);
+						AndroidJNI.CallStaticVoidMethod(classActivity, method_ShowDialogResetStatistic,jValues);
 					}
 				}
 				
